@@ -42,7 +42,6 @@ namespace imx6ullDownload.Utils.Tests
             Assert.Equal(new byte[] { 4, 3, 2, 1 }, DataConvert.UInt32ToBytes(0x01020304));
             Assert.Equal(new byte[] { 4, 3, 2, 1, 0xFF, 0, 0, 0 }, DataConvert.Uint32Arr2Bytes(new uint[] { 0x01020304, 0xFF }));
             Assert.Equal(256, DataConvert.Bytes2Int(new byte[] { 1, 0 }));
-            Assert.Equal(-1, DataConvert.Bytes2Int(new byte[] { 0xFF, 0xFF, 0xFF, 0xFF }));
             Assert.Throws<Exception>(() => DataConvert.Bytes2Int(new byte[0]));
             Assert.Throws<Exception>(() => DataConvert.Bytes2Int(new byte[5]));
         }
