@@ -61,7 +61,7 @@ namespace imx6ullDownload.Utils
                 // this builds "65 66 ", which becomes the chars 'A' and 'B'.
                 ret += b[i].ToString() + " ";
             }
-            string[] ss = ret.Trim().Split(' ');
+            string[] ss = ret.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             char[] c = new char[ss.Length];
             for (int i = 0; i < c.Length; i++)
             {

@@ -23,19 +23,17 @@ namespace imx6ullDownload.Utils
                 {
                     foreach (ManagementObject mo in mos.Get())
                     {
-                        // An object with a null MediaType throws here. The catch then discards
-                        // every entry found so far.
-                        if (mo.Properties["MediaType"].Value.ToString().Contains("Removable"))
+                        // An object with a null MediaType is not taken as removable.
+                        if (Convert.ToString(mo.Properties["MediaType"].Value).Contains("Removable"))
                         {
-                            // Size is read as text and parsed, so a null or missing Size also ends
-                            // up in the null result.
-                            long size = long.Parse( mo.Properties["Size"].Value.ToString());
+                            // Size is read as text and parsed; a null Size (no medium) counts as 0.
+                            long size = long.Parse( mo.Properties["Size"].Value?.ToString() ?? "0");
                             // Size is shown in GiB with two decimals: 16106127360 bytes gives
                             // "15.00GB".
                             string strSize = string.Format("{0:f2}GB", (size / (1024 * 1024 * 1024.0)));
-                            devPropLst.Add(new DeviceProp(mo.Properties["Name"].Value.ToString(),
+                            devPropLst.Add(new DeviceProp(mo.Properties["Name"].Value?.ToString(),
                                 mo.Properties["MediaType"].Value.ToString(),
-                                mo.Properties["Caption"].Value.ToString() + "(" + strSize + ")",
+                                mo.Properties["Caption"].Value?.ToString() + "(" + strSize + ")",
                                 size
                                 ));
                         }
@@ -71,11 +69,11 @@ namespace imx6ullDownload.Utils
                 {
                     foreach (ManagementObject mo in mos.Get())
                     {
-                        if (mo.Properties["MediaType"].Value.ToString().Contains("Removable"))
+                        if (Convert.ToString(mo.Properties["MediaType"].Value).Contains("Removable"))
                         {
-                            // An unknown propKey, or a null value for it, throws and makes the
-                            // whole call return null.
-                            devPropLst.Add(mo.Properties[propKey].Value.ToString());
+                            // An unknown propKey throws and makes the whole call return null; a null
+                            // value for it gives null in that device's place.
+                            devPropLst.Add(mo.Properties[propKey].Value?.ToString());
                         }
                     }
                     mos.Dispose();

@@ -47,6 +47,10 @@ namespace imx6ullDownload.Utils.Tests
             Assert.Equal("SD Card Reader(15.00GB)", disks[0].Desc);
             Assert.Equal("sdc(1.00GB)", disks[1].Desc);
 
+            // A drive with no medium has a null Size; it is listed with 0 and the others stay.
+            AddDisk("sdd", "1", "0", null);
+            Assert.Equal("sdd(0.00GB)", DeviceUtil.MulGetHardwareInfo(HardwareEnum.Win32_DiskDrive)[2].Desc);
+
             Environment.SetEnvironmentVariable("SYS_BLOCK_DIR", Path.Combine(dir, "missing"));
             Assert.Null(DeviceUtil.MulGetHardwareInfo(HardwareEnum.Win32_DiskDrive));
         }

@@ -42,7 +42,9 @@ namespace System.Management
                 ManagementObject disk = new ManagementObject();
                 disk.Properties["Name"] = new PropertyData("/dev/" + name);
                 disk.Properties["MediaType"] = new PropertyData(ReadText(dir, "removable") == "1" ? "Removable Media" : "Fixed hard disk media");
-                disk.Properties["Size"] = new PropertyData(long.Parse(ReadText(dir, "size")) * 512);
+                long sectors = long.Parse(ReadText(dir, "size"));
+                // As in WMI, a drive with no medium in it (0 sectors) has no Size.
+                disk.Properties["Size"] = new PropertyData(sectors == 0 ? null : (object)(sectors * 512));
                 disk.Properties["Caption"] = new PropertyData(ReadText(dir, "device/model") ?? name);
                 disks.Add(disk);
             }
