@@ -109,11 +109,11 @@ namespace imx6ullDownload.Utils
         /// 按指定编码方式将字符串转换为字节数组
         /// </summary>
         /// <param name="str"></param>
-        /// <param name="encide"></param>
+        /// <param name="encode"></param>
         /// <returns></returns>
-        public static byte[] String2Bytes(string str, Encoding encide)
+        public static byte[] String2Bytes(string str, Encoding encode)
         {
-            return encide.GetBytes(str);
+            return encode.GetBytes(str);
         }
          
 
@@ -205,11 +205,11 @@ namespace imx6ullDownload.Utils
         /// <summary>
         /// 整数转串
         /// </summary>
-        /// <param name="str"></param>
+        /// <param name="i"></param>
         /// <returns></returns>
-        public static string Int2String(int str)
+        public static string Int2String(int i)
         {
-            return Convert.ToString(str);
+            return Convert.ToString(i);
         }
 
         /// <summary>
