@@ -271,7 +271,7 @@ namespace imx6ullDownload.Utils
         public static byte Hex2Byte(string hex)
         {
             // A value above 0xFF is truncated to its low byte by the cast: "1FF" gives 0xFF.
-            return (byte)int.Parse(hex, System.Globalization.NumberStyles.HexNumber);
+            return (byte)int.Parse(hex, NumberStyles.HexNumber);
         }
         #endregion
 
